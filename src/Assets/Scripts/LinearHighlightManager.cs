@@ -130,10 +130,10 @@ public class LinearHighlightManager : MonoBehaviour
     void Update()
     {
         if (this.previousLineHighlighted !=
-            this.Methods.GetLinearlyHighlightedLineNumber())
+            this.Methods.GetCurrentLinearlyHighlightedLineNumber())
         {
             this.previousLineHighlighted =
-                this.Methods.GetLinearlyHighlightedLineNumber();
+                this.Methods.GetCurrentLinearlyHighlightedLineNumber();
             this.PreviouslySelectedLineOpacity = this.CurrentlySelectedLineOpacity;
             this.CurrentlySelectedLineOpacity = this.MaxOpacityString;
             this.InputFieldToPutTextTo.text = this.GenerateFillerString(this.gameObject.name,
