@@ -38,6 +38,15 @@ public class SceneTests
         this.scene.Type($"line{count}");
     }
 
+    // Twenty lines of code, then Enter on the given line in the go-to-line field.
+    void GoToLineOfTwenty(string line)
+    {
+        this.TypeLines(20);
+        this.scene.Focus(this.scene.GoToLine);
+        this.scene.Type(line);
+        this.scene.Enter();
+    }
+
     void GoTo(string line)
     {
         while (this.scene.GoToLine.text != "") this.scene.Backspace();
@@ -128,10 +137,7 @@ public class SceneTests
     [Fact]
     public void GoToLineWarnsThenRefusesLinesThatDoNotExist()
     {
-        this.TypeLines(20);
-        this.scene.Focus(this.scene.GoToLine);
-        this.scene.Type("3");
-        this.scene.Enter();
+        this.GoToLineOfTwenty("3");
 
         foreach (string line in new[] { "0", "21", "-", "-4" })
         {
@@ -154,10 +160,7 @@ public class SceneTests
     [Fact]
     public void NextAndPreviousFadeTheHighlightUntilItSettles()
     {
-        this.TypeLines(20);
-        this.scene.Focus(this.scene.GoToLine);
-        this.scene.Type("7");
-        this.scene.Enter();
+        this.GoToLineOfTwenty("7");
 
         this.scene.Run("click Next Button");
         Assert.Equal(8, this.scene.Methods.GetCurrentLinearlyHighlightedLineNumber());
