@@ -52,7 +52,7 @@ public class HighlightScrollSyncFixer : MonoBehaviour
 
     float getTotalAnchorPositionY()
     {
-        return ((float)((float)this.currentNewlineCount - 16) / this.scrollUpdate);
+        return (this.currentNewlineCount - 16) / this.scrollUpdate;
     }
 
     public void FixHighlightScrollSync()
@@ -62,7 +62,7 @@ public class HighlightScrollSyncFixer : MonoBehaviour
         this.currentLinearlyHighlightedLine = this.Methods.GetCurrentLinearlyHighlightedLineNumber();
 
         this.Scrollbar.value = this.currentNewlineCount <= 15 ? 0 // < 15 lines max, no need for scrolling
-                                                             :   ((float)this.currentLinearlyHighlightedLine - (15 - (this.currentLinearlyHighlightedLine == this.currentNewlineCount ? 0 : this.topLineVisualHotspot))) // The area where the scroller had to cap off due physically not being able to scroll anymore
+                                                             :   (this.currentLinearlyHighlightedLine - (15 - (this.currentLinearlyHighlightedLine == this.currentNewlineCount ? 0 : this.topLineVisualHotspot))) // The area where the scroller had to cap off due physically not being able to scroll anymore
                                                                     / ( this.currentNewlineCount - 15 ); // Divider
 
         if ((this.currentLinearlyHighlightedLine > (15 - this.topLineVisualHotspot) && this.currentLinearlyHighlightedLine < this.currentNewlineCount - this.topLineVisualHotspot) && !(this.previousLinearlyHighlightedLine == this.currentLinearlyHighlightedLine))

@@ -26,7 +26,6 @@ using TMPro;
 
 public class GoToLineButtonHandler : MonoBehaviour, IButtonHandler
 {
-    bool tempBool;
     GoToLineErrorLineManager GoToLineErrorLineManager;
     TMP_InputField goToLineInputField;
     Utilities.Methods Methods;
@@ -34,9 +33,7 @@ public class GoToLineButtonHandler : MonoBehaviour, IButtonHandler
 
     public void Execute()
     {
-        this.tempBool = this.GoToLineErrorLineManager.NotifyNewGoToLineClick();
-
-        if (this.tempBool && this.goToLineInputField.text != "")
+        if (this.GoToLineErrorLineManager.NotifyNewGoToLineClick() && this.goToLineInputField.text != "")
         {
             this.Methods.SetCurrentLinearlyHighlightedNumber(int.Parse(this.goToLineInputField.text));
             this.HighlightScrollSyncFixer.FixHighlightScrollSync();

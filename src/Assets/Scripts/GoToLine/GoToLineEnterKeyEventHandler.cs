@@ -43,7 +43,6 @@ public class GoToLineEnterKeyEventHandler : MonoBehaviour
 
     bool currentlySelected = false;
 
-    bool tempBool;
     Utilities.Methods Methods;
     HighlightScrollSyncFixer HighlightScrollSyncFixer;
 
@@ -68,9 +67,7 @@ public class GoToLineEnterKeyEventHandler : MonoBehaviour
 
     void CheckForEnter()
     {
-        this.tempBool = this.GoToLineErrorLineManager.NotifyNewGoToLineClick();
-
-        if (this.tempBool && this.GoToLineInputField.text != "")
+        if (this.GoToLineErrorLineManager.NotifyNewGoToLineClick() && this.GoToLineInputField.text != "")
         {
             this.Methods.SetCurrentLinearlyHighlightedNumber(int.Parse(this.GoToLineInputField.text));
             this.HighlightScrollSyncFixer.FixHighlightScrollSync();
