@@ -66,7 +66,6 @@ public class LinearHighlightManager : MonoBehaviour
     int CurrentLineCount;
     Utilities.Methods Methods;
     string HighlightColor;
-    string FillerString;
     string ret_val;
     const string NumberFieldType = "Number Field Highlight";
 

@@ -21,8 +21,6 @@ public class TextAreaScrollSyncer : MonoBehaviour
     public TMP_InputField InputFieldToSync; // the line numbers
     public TMP_InputField InputFieldSource; // the text area
 
-    bool isMainHighlight = false;
-
     void Start()
     {
     }
